@@ -1,0 +1,11 @@
+using System;
+
+namespace RM645HC
+{
+    /// <summary>
+    /// Carries no data; raising this event signals only that it happened.
+    /// </summary>
+    public class ReceiveData_TimeOutEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace RM645HC
+{
+    /// <summary>
+    /// Carries no data; handlers learn only that the event fired.
+    /// </summary>
+    public class VersionWindow_CloseEventArgs : EventArgs
+    {
+    }
+}
