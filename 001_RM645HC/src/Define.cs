@@ -61,8 +61,27 @@ namespace RM645HC
 
         public const byte MODE_ADMINISTRATOR = 0;
         public const byte MODE_GENERAL = 1;
+
+        /// <summary>
+        /// Page that a sequence stops on when a setup window is abandoned (Page2_1).
+        /// </summary>
+        public const byte SEQUENCE_ERROR_STOP = SEQUENCE_PAGE_2;
+
+        /// <summary>相回転</summary>
+        public enum ePhaseStatus { ePhaseRegular = 0, ePhaseReverse = 1 }
+        /// <summary>点検設定ウインドウ</summary>
+        public enum eCheckWindow { eCheckWindow_Non = SEQUENCE_WINDOW_MAIN }
+        /// <summary>ページ</summary>
+        public enum ePage { ePageMain = SEQUENCE_PAGE_2 }
     }
 
+
+    /// <summary>相回転 (u8_Rotation)</summary>
+    public enum Rotation { Normal = 0 }
+    /// <summary>センサー有無 (u8_Sensor)</summary>
+    public enum SensorState { Use = 0 }
+    /// <summary>警報設定 (u8_AlarmSet)</summary>
+    public enum AlarmSet { Keikai = 0 }
 
     public enum DEF_FILE_ADD_INFO
     {

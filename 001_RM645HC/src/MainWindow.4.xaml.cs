@@ -13,14 +13,10 @@ namespace RM645HC
     
     using LiveCharts;
     using LiveCharts.Wpf;
-    using LiveCharts.Defaults;
 
-    using Widgets;
     using Ionic.Zip;
 
     using RM645HC.Model;
-    using RM645HC.Util;
-    using RM645HC.Custom_Control;
     using System.Management;
 
     /// <summary>

@@ -6,12 +6,10 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
-using Ini;
 using System.Management;
 using System.IO;
 using System.Reflection;
 using Ionic.Zip;
-using MessageWindow;
 using RM645HC.Model;
 
 
@@ -254,6 +252,13 @@ namespace RM645HC
             public string strDebug3 { get; set; }
             public string strDebug4 { get; set; }
         }
+
+        /// <summary>画面の部品 (built by InitializeComponent)</summary>
+        private Grid MainGrid;
+        private Frame Frame;
+        private WpfUcl_Label Label_TOP;
+        private Ucl_SerialComm ucl_SerialComm;
+        private WpfUcl_Label label1;
 
         /// <summary>
         /// 画面の構成

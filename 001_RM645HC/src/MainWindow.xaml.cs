@@ -744,7 +744,7 @@ namespace RM645HC
         /// <summary>
         /// シーケンスを開始する
         /// </summary>
-        public void Set_Start_Sequence(byte u8_Window, byte u8_Page, byte u8_Sequence)
+        public void Set_Start_Sequence(byte u8_Window, byte u8_Page = 0, byte u8_Sequence = 0)
         {
             cRM645HCModel.b_Sequence = false;
             cRM645HCModel.u8_Window = u8_Window;

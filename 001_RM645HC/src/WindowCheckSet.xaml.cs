@@ -136,7 +136,7 @@ namespace RM645HC
                     }
                 }
                 // Abandoning the setup also stops the running sequence through the main window.
-                cMainWindow.Set_Stop_Sequence(0, SEQUENCE_NUMBERING.SEQUENCE_ERROR_STOP, 0);
+                cMainWindow.Set_Stop_Sequence(0, Define.SEQUENCE_ERROR_STOP, 0);
                 // The close is cancelled and the window is only collapsed, so this instance and
                 // its pages survive and can be shown again.
                 e.Cancel = true;                                                //×ボタンでウィンドウが閉じないように変更

@@ -14,7 +14,7 @@ using System.Windows.Controls;
 
 namespace RM645HC
 {
-    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Rebuilds the display list and day buckets from the device's measurement log, then writes

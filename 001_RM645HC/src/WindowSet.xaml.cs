@@ -27,6 +27,11 @@ namespace RM645HC
         /// </summary>
         public MainWindow cMainWindow;
 
+        /// <summary>
+        /// 通信方式 (u8_Mode): SMS shows the phone-number layout, TCP the APN and server layout.
+        /// </summary>
+        public enum SET_MODE { TCP = 0, SMS = 1 }
+
         private DispatcherTimer dispatcherTimer;
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Data;
 using System.Windows.Media;
 using RM645HC.Model;
 using LiveCharts;
-using LiveCharts.Configurations;
 using System.Windows.Shapes;
 using LiveCharts.Wpf;
 using Path = System.IO.Path;

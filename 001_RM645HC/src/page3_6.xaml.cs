@@ -1,4 +1,3 @@
-using LiveCharts.Defaults;
 using RM645HC.Model;
 using System.IO.Ports;
 using System.Media;

@@ -119,7 +119,7 @@ namespace RM645HC
         private void button_Regular_Click(object sender, RoutedEventArgs e)
         {
             // 相回転設定
-            cRM645HCModel.u8_SetRotation = (byte)RM645HCDefine.ePhaseStatus.ePhaseRegular;
+            cRM645HCModel.u8_SetRotation = (byte)Define.ePhaseStatus.ePhaseRegular;
 
             // 番号確認シーケンスを開始
             BaseWindowCheckSet.cMainWindow.Set_Start_Sequence(2, 3, 0);
@@ -133,7 +133,7 @@ namespace RM645HC
         private void button_Reverse_Click(object sender, RoutedEventArgs e)
         {
             // 相回転設定
-            cRM645HCModel.u8_SetRotation = (byte)RM645HCDefine.ePhaseStatus.ePhaseReverse;
+            cRM645HCModel.u8_SetRotation = (byte)Define.ePhaseStatus.ePhaseReverse;
 
             // 番号確認シーケンスを開始
             BaseWindowCheckSet.cMainWindow.Set_Start_Sequence(2, 3, 0);
@@ -155,8 +155,8 @@ namespace RM645HC
                 case MessageBoxResult.Yes:
                     // The window, page and both flags in the model are reset before the window
                     // closes.
-                    cRM645HCModel.u8_Window = (byte)RM645HCDefine.eCheckWindow.eCheckWindow_Non;
-                    cRM645HCModel.u8_Page = (byte)RM645HCDefine.ePage.ePageMain;
+                    cRM645HCModel.u8_Window = (byte)Define.eCheckWindow.eCheckWindow_Non;
+                    cRM645HCModel.u8_Page = (byte)Define.ePage.ePageMain;
                     cRM645HCModel.b_SendNowFlg = false;
                     cRM645HCModel.b_Sequence = false;
                     BaseWindowCheckSet.Window_Close();

@@ -204,6 +204,17 @@ namespace RM645HC.Model
         /// </summary>
         public st_PACKET_MEASURE_LOG_DAYSAVE st_Packet_Measure_Log_DaySave;
 
+        /// <summary>相回転 (u8_Rotation)</summary>
+        public enum em_Rotation { ROTATION_P = 0 }
+        /// <summary>センサー有無 (u8_Sensor)</summary>
+        public enum em_u8Sensor { SENSOR_YES = 0 }
+        /// <summary>警報設定 (u8_AlarmSet)</summary>
+        public enum em_AlarmSet { ALARM_WARNING = 0, ALARM_SPWARNING = 1 }
+        /// <summary>通信方式 (u8_Comm), numbered as WindowSet.SET_MODE</summary>
+        public enum em_Comm { COMMINUCATION_TCP = 0, COMMINUCATION_SMS = 1 }
+        /// <summary>位相表示の符号</summary>
+        public enum em_u8Converter_Phase { U8CONV_POSITIVE = 0, U8CONV_NAGATIVE = 1 }
+
         //1行のみのグラフデータのクラス
         public class ClassGraphData
         {
