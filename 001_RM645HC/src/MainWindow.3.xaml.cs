@@ -400,8 +400,8 @@ namespace RM645HC
                 }
                 else
                 {
-                    string c = b_readBuffer[6].ToString("X2");
-                    string d = b_readBuffer[7].ToString("X2");
+                    string c = b_Msg[6].ToString("X2");
+                    string d = b_Msg[7].ToString("X2");
                     label1.property_Content = "データ種別該当なし「" + c + " " + d + "」";
                     // An unknown type also resets the session and drops buffered receive data. It
                     // then counts as a failure below.

@@ -275,6 +275,26 @@ namespace RM645HC
             ucl_SerialComm = new Ucl_SerialComm();
             label1 = new WpfUcl_Label();
 
+            // The unit's frames are length-prefixed and end FF FF; the largest is the measure log.
+            ucl_SerialComm.property_GarretraPacketProtocol = Ucl_SerialComm.GARRETRA_PACKET_PROTOCOL.社内_USB;
+            ucl_SerialComm.property_ReadBufferSize = Marshal.SizeOf(typeof(st_READPACKET_MEASURE));
+            ucl_SerialComm.event_ReceiveData_Complete += ucl_SerialComm_event_ReceiveData_Complete;
+            ucl_SerialComm.event_ReceiveData_TimeOut += ucl_SerialComm_event_ReceiveData_TimeOut;
+            ucl_SerialComm.event_ComPortState_Change += ucl_SerialComm_event_ComPortState_Change;
+            Label_TOP.SetBinding(WpfUcl_Label.PropertyData, "str_TopText");
+
+            // 上: タイトルと通信ポート / 中: ページ / 下: 状態表示
+            MainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(40) });
+            MainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(56) });
+            MainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
+            MainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(30) });
+            Grid.SetRow(Label_TOP, 0);
+            Grid.SetRow(ucl_SerialComm, 1);
+            Grid.SetRow(Frame, 2);
+            Grid.SetRow(label1, 3);
+            ucl_SerialComm.Width = 320;
+            ucl_SerialComm.HorizontalAlignment = HorizontalAlignment.Center;
+
             MainGrid.Children.Add(Frame);
             MainGrid.Children.Add(Label_TOP);
             MainGrid.Children.Add(ucl_SerialComm);

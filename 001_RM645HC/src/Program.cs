@@ -11,6 +11,8 @@ namespace RM645HC
             // The handler is attached before App.Main so that any dependency not found beside the
             // executable can be loaded from this assembly's embedded resources.
             AppDomain.CurrentDomain.AssemblyResolve += OnResolveAssembly;
+            // Shift_JIS (code page 932) for the serial packets, the CSV files and the zip.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             App.Main();
         }
 
