@@ -615,6 +615,7 @@ namespace RM645HC
 					else
 					{
 						// 無線ユニットが接続されていません
+						Init_Sequence();
 						MessageBox_Show("無線ユニットが接続されていません。\r\n設定を終了します。", MessageBoxButton.OK, MessageBoxImage.Warning);
 						// When no wireless unit is present, initial setup still finishes and saves
 						// the no-wireless record. A wireless-only setup just returns to the main

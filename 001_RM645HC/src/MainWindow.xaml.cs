@@ -634,6 +634,9 @@ namespace RM645HC
                             case 3:
                                 cWindowCheckSet.Show_Enable_Page4_3(b_Enable);
                                 break;
+                            case 4:
+                                cWindowCheckSet.Show_Enable_Page4_4(b_Enable);
+                                break;
                             default:
                                 break;
                         }

@@ -365,7 +365,7 @@ namespace RM645HC
                 // An unchecked number is skipped by both the length and the duplicate checks, so
                 // it may be short, empty or equal to another. The first failing check shows one
                 // message and returns, so nothing is sent until every check passes.
-                if (textBox_Number1.Text.Length < 9)
+                if (textBox_Number1.Text.Length < 10)
                 {
                     if (checkBox_Number1.IsChecked == true)
                     {
@@ -376,7 +376,7 @@ namespace RM645HC
                         return;
                     }
                 }
-                if (textBox_Number2.Text.Length < 9)
+                if (textBox_Number2.Text.Length < 10)
                 {
                     if (checkBox_Number2.IsChecked == true)
                     {
@@ -387,7 +387,7 @@ namespace RM645HC
                         return;
                     }
                 }
-                if (textBox_Number3.Text.Length < 9)
+                if (textBox_Number3.Text.Length < 10)
                 {
                     if (checkBox_Number3.IsChecked == true)
                     {

@@ -94,6 +94,8 @@ namespace RM645HC
         /// </summary>
         private void button_Yes_Click(object sender, RoutedEventArgs e)
         {
+            //判定された相回転を設定する相回転とする
+            this.cRM645HCModel.u8_SetRotation = cRM645HCModel.u8_AutoJudge_Rotation;
             //通信確認へ遷移
             BaseWindowNewSet.cMainWindow.Set_Start_Sequence(1, 4, 0);
         }
@@ -103,15 +105,15 @@ namespace RM645HC
         /// </summary>
         private void button_No_Click(object sender, RoutedEventArgs e)
         {
-            // The offer is the opposite of the stored u8_Rotation, not of the auto-judged value
-            // shown above. Cancel on this prompt leaves the page unchanged.
+            // The offer is the opposite of the auto-judged rotation shown above. Cancel on this
+            // prompt leaves the page unchanged.
             string s_Rotation;
 
-            if (cRM645HCModel.u8_Rotation == 0)
+            if (cRM645HCModel.u8_AutoJudge_Rotation == 0)
             {
                 s_Rotation = "逆相";
             }
-            else if (cRM645HCModel.u8_Rotation == 1)
+            else if (cRM645HCModel.u8_AutoJudge_Rotation == 1)
             {
                 s_Rotation = "正相";
             }
@@ -125,15 +127,15 @@ namespace RM645HC
             //メッセージで'はい'を選択した場合
             if (mboxresult == MessageBoxResult.Yes)
             {
-                // Only 0 and 1 are flipped. Any other value is left as it is, and the sequence
-                // still advances.
-                if (this.cRM645HCModel.u8_Rotation == 0)
+                // The rotation to set is the opposite of the judged one (the No button is shown
+                // only when the judgement gave 0 or 1).
+                if (this.cRM645HCModel.u8_AutoJudge_Rotation == 0)
                 {
-                    this.cRM645HCModel.u8_Rotation = 1;
+                    this.cRM645HCModel.u8_SetRotation = 1;
                 }
-                else if (this.cRM645HCModel.u8_Rotation== 1)
+                else if (this.cRM645HCModel.u8_AutoJudge_Rotation == 1)
                 {
-                    this.cRM645HCModel.u8_Rotation = 0;
+                    this.cRM645HCModel.u8_SetRotation = 0;
                 }
 
                 //通信確認へ遷移
