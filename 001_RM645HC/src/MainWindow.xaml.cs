@@ -1081,6 +1081,7 @@ namespace RM645HC
 
                 cWindow.Topmost = true;
                 cWindow.Left = left;
+                cWindow.Top = top;
                 cWindow.Width = width;
                 cWindow.Height = height;
 
