@@ -419,9 +419,10 @@ namespace RM645HC
                                 Buff_ClassList_Mesasure.strSelf = arrLine[27].ToString();
 
                                 int iBuff;
-                                // An unparsable count leaves iBuff at 0, so the row gets colour 0
-                                // just like a zero count. Any count of 1 or more gets colour 1.
-                                int.TryParse(Buff_ClassList_Mesasure.strDgCount, out iBuff);
+                                // The count is written as hex digits (Converter_DGCount_Display). An
+                                // unparsable count leaves iBuff at 0, so the row gets colour 0 just
+                                // like a zero count. Any count of 1 or more gets colour 1.
+                                int.TryParse(Buff_ClassList_Mesasure.strDgCount, System.Globalization.NumberStyles.HexNumber, null, out iBuff);
                                 if (iBuff < 1)
                                 {
                                     Buff_ClassList_Mesasure.iColor = 0;
@@ -499,7 +500,7 @@ namespace RM645HC
                                 st_Packet_Measure_Log_Save.u8_Phase[2] = bBuff3[1];
                                 st_Packet_Measure_Log_Save.u8_Phase[3] = bBuff3[0];
 
-                                // The DG count is split high byte first, so 300 gives 1 and 44.
+                                // The DG count is split high byte first, so "12C" gives 1 and 44.
                                 // Only the date, time, ZanIoL, ZanVoL, Phase and NSDG are filled;
                                 // every other field stays zero.
                                 st_Packet_Measure_Log_Save.u8_NSDG[0] = (byte)(iBuff / 256);

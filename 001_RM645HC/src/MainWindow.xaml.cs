@@ -1251,6 +1251,8 @@ namespace RM645HC
                 cWindowGraph.Init_WindowGraph();
             }
 
+            // A header click replaces ItemsSource with a sorted copy; the live list comes back here.
+            cWindowGraph.listView_Measure.ItemsSource = classListData_Measure;
             cWindowGraph.Owner = this;
             this.Set_Show_WindowsStyle(cWindowGraph);
             cWindowGraph.Show();

@@ -627,18 +627,18 @@ namespace RM645HC
                             classListData_DG.Add( Buff_ClassList_DG );
 
                             Buff_st_Packet_DG_Log = new st_PACKET_DG_LOG();
-                            // The offsets 2, 5 and 8 assume the "20YY/MM/DD" layout written by
-                            // SetDgLog. The time, milliseconds and phase are not restored and are
-                            // set to zero.
+                            // The offsets assume the "20YY/MM/DD HH:mm:ss" layout written by
+                            // SetDgLog. The milliseconds and phase are not restored and are set to
+                            // zero.
                             Buff_st_Packet_DG_Log.u8_Year =
                                 byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 2, 2 ) );
                             Buff_st_Packet_DG_Log.u8_Month =
                                 byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 5, 2 ) );
                             Buff_st_Packet_DG_Log.u8_Day = byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 8, 2 ) );
 
-                            Buff_st_Packet_DG_Log.u8_Hour = (byte)0;
-                            Buff_st_Packet_DG_Log.u8_Minute = (byte)0;
-                            Buff_st_Packet_DG_Log.u8_Second = (byte)0;
+                            Buff_st_Packet_DG_Log.u8_Hour = byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 11, 2 ) );
+                            Buff_st_Packet_DG_Log.u8_Minute = byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 14, 2 ) );
+                            Buff_st_Packet_DG_Log.u8_Second = byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 17, 2 ) );
                             // The displayed tenths are turned back into a count. For example
                             // "30.0" gives 300, stored high byte first as 0x01, 0x2C. Text wrapped
                             // as "OVF(...)" fails to parse and ends up in the catch.

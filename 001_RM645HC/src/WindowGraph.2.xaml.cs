@@ -222,15 +222,16 @@ namespace RM645HC
                 }
                 string str2;
                 string str3;
+                // The threshold of the alarm mode and sensor in use, as SetThreshold picks it.
                 if (cRM645HCModel.u8_Sensor == 0)
                 {
                     str2 = "有";
-                    str3 = cRM645HCModel.f_Threshold_Alarm_Sensor_Yes.ToString("F2");
+                    str3 = (cRM645HCModel.u8_AlarmSet == 0 ? cRM645HCModel.f_Threshold_Alarm_Sensor_Yes : cRM645HCModel.f_Threshold_Special_Sensor_Yes).ToString("F2");
                 }
                 else
                 {
                     str2 = "無";
-                    str3 = cRM645HCModel.f_Threshold_Alarm_Sensor_No.ToString("F2");
+                    str3 = (cRM645HCModel.u8_AlarmSet == 0 ? cRM645HCModel.f_Threshold_Alarm_Sensor_No : cRM645HCModel.f_Threshold_Special_Sensor_No).ToString("F2");
                 }
                 stringBuilder.Append(str + ",");
                 stringBuilder.Append(str2 + ",");

@@ -135,10 +135,10 @@ namespace RM645HC
                 cRM645HCModel.cClassGraphData = cRM645HCModel.Observale_GraphData.ElementAt(i);
                 if (cRM645HCModel.cClassGraphData.u8_Year+2000 == cDateTime.Year && cRM645HCModel.cClassGraphData.u8_Month == cDateTime.Month)
                 {
-                    // Records are expected in ascending day order. Days below iCount + 2 are
-                    // appended directly; later days go to the else branch, which pads the gap
-                    // first.
-                    if (cRM645HCModel.cClassGraphData.u8_Day < iCount + 2)
+                    // Records are expected in ascending day order. iCount is the next day to fill:
+                    // days up to it are appended directly; later days go to the else branch,
+                    // which pads the gap first.
+                    if (cRM645HCModel.cClassGraphData.u8_Day < iCount + 1)
                     {
                         Observale_Title.Add(cRM645HCModel.cClassGraphData.u8_Year.ToString("D2") + "/" +
                                             cRM645HCModel.cClassGraphData.u8_Month.ToString("D2") + "/" +
@@ -162,7 +162,7 @@ namespace RM645HC
                         // Fills each missing day from iCount up to the record's day with NaN, so
                         // every series keeps one slot per calendar day. Example: iCount 3 and a
                         // record for day 6 pad days 03, 04 and 05, append day 06, and leave iCount
-                        // at 6.
+                        // at 7.
                         int j = iCount;
                         for (; j < cRM645HCModel.cClassGraphData.u8_Day; j++)
                         {
@@ -196,7 +196,7 @@ namespace RM645HC
                         if (d_IoMax < Math.Abs(cRM645HCModel.cClassGraphData.d_MaxIo)) d_IoMax = Math.Abs(cRM645HCModel.cClassGraphData.d_MaxIo);
                         if (d_VoMax < Math.Abs(cRM645HCModel.cClassGraphData.d_MaxVo)) d_VoMax = Math.Abs(cRM645HCModel.cClassGraphData.d_MaxVo);
 
-                        iCount = j;
+                        iCount = j + 1;
                     }
 
                     // Counts DG log entries whose YY/MM/DD string equals this record's date; iFlag
@@ -695,11 +695,13 @@ namespace RM645HC
 
             var originalItems = myResolvedSource.Cast<object>();
             List<object> objects = originalItems.OrderBy(row => {
-                object value = row.GetType().GetProperty(path).GetValue(row);
-                // strDayTime is compared as it stands; every other property must hold a string
-                // that float.Parse accepts, or the sort throws.
-                if (path == "strDayTime") return value;
-                else return float.Parse((string)(value));
+                // An indexed path such as strDataCancel[0] reads one element of the array.
+                string[] pathParts = path.Split('[', ']');
+                object value = row.GetType().GetProperty(pathParts[0]).GetValue(row);
+                string text = (pathParts.Length > 1) ? ((string[])value)[int.Parse(pathParts[1])] : (string)value;
+                // Numbers are compared by value; text such as strDayTime or the direction as it
+                // stands, after all numbers.
+                return float.TryParse(text, out float number) ? (0, number, "") : (1, 0f, text);
             }).ToList();
 
             // GridView keeps its header presenter and its list of realized headers non-public, so
