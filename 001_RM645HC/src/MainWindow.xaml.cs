@@ -26,10 +26,6 @@ namespace RM645HC
             new Uri("Page3_1.xaml", UriKind.Relative)
         };
 
-        /// <summary>
-        /// 通信データ格納領域
-        /// </summary>
-        public byte[] b_readBuffer = new byte[5000000];
         private System.Windows.Navigation.NavigationService Navi;
         private Class_GARRETRA_MessageBox classSASMBox = null;
 
