@@ -619,9 +619,9 @@ namespace RM645HC
             TextBox t = cb.Template.FindName("PART_EditableTextBox", cb) as TextBox;
             if (t != null)
             {
-                // This limits only what is typed into the box. Text set from code, such as a
-                // four-digit year, is not cut by MaxLength.
-                t.MaxLength = 2;
+                // This limits only what is typed into the box: a four-digit year, as Send_TimeSet
+                // reads it. Text set from code is not cut by MaxLength.
+                t.MaxLength = 4;
             }
 
             // Loaded can fire more than once for the same control, so the handler is removed

@@ -211,7 +211,7 @@ namespace RM645HC
             // on Loaded. MaxLength limits typing, not text set in code.
             var textBox = combo.Template.FindName("PART_EditableTextBox", combo) as TextBox;
             if (textBox != null)
-                textBox.MaxLength = 2;
+                textBox.MaxLength = 4;
 
             // Loaded can fire again when the page re-enters the tree. Removing the handler first
             // keeps a single one attached.

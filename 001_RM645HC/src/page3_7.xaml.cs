@@ -72,10 +72,12 @@ namespace RM645HC
         }
 
         /// <summary>
-        /// The NCU check starts sequence (1, 5, 4), not this page's (1, 7, 0).
+        /// The NCU check starts sequence (1, 5, 4), not this page's (1, 7, 0). As on page3_9, the
+        /// number-set flag is set first, so that the end of the sequence shows PageF and saves it.
         /// </summary>
         private void button_Set37_1_Click(object sender, RoutedEventArgs e)
         {
+            cRM645HCModel.b_ComSetFlg_NumberSet = true;
             BaseWindowNewSet.cMainWindow.Set_Start_Sequence(1, 5, 4);
         }
     }

@@ -193,9 +193,9 @@ namespace RM645HC
             TextBox objHeaderTextBox = objHeaderComboBox.Template.FindName("PART_EditableTextBox", objHeaderComboBox) as TextBox;
             if (objHeaderTextBox != null)
             {
-                // MaxLength limits only what the user types. Text assigned from code, such as by
-                // the timer, is not cut.
-                objHeaderTextBox.MaxLength = 2;
+                // MaxLength limits only what the user types: a four-digit year. Text assigned
+                // from code, such as by the timer, is not cut.
+                objHeaderTextBox.MaxLength = 4;
             }
             // Removing before adding keeps a repeated Loaded from attaching the handler twice.
             // Removing a handler that is not attached does nothing.

@@ -53,8 +53,8 @@ namespace RM645HC
         /// <param name="e">perameter</param>
         private void button_Yes_Click(object sender, RoutedEventArgs e)
         {
-            // Yes passes 0 as the third argument and No passes 2. Only that argument tells the two
-            // answers apart.
+            // Yes passes 0 as the third argument and No passes 2, which skips the two log init
+            // steps; so No clears their flags itself.
             BaseWindowCheckSet.cMainWindow.Set_Start_Sequence(2, 4, 0);  // 第2階層＋第4ステップ
         }
 
@@ -66,6 +66,8 @@ namespace RM645HC
         private void button_No_Click(object sender, RoutedEventArgs e)
         {
             // 画面遷移設定
+            cRM645HCModel.b_MeasureLogInitFlg = false;
+            cRM645HCModel.b_DgLogInitFlg = false;
             BaseWindowCheckSet.cMainWindow.Set_Start_Sequence(2, 4, 2);
 
         }
