@@ -228,10 +228,9 @@ namespace RM645HC
             {
                 for (int k = Observale_Title.Count(); k < iLastDay; k++)
                 {
-                    // Year and month here come from whichever graph record the loop above left in
-                    // cClassGraphData.
-                    Observale_Title.Add(cRM645HCModel.cClassGraphData.u8_Year.ToString("D2") + "/" +
-                                        cRM645HCModel.cClassGraphData.u8_Month.ToString("D2") + "/" +
+                    // Year and month are those of the month drawn, in the records' YY/MM/DD form.
+                    Observale_Title.Add((cDateTime.Year - 2000).ToString("D2") + "/" +
+                                        cDateTime.Month.ToString("D2") + "/" +
                                         (k + 1).ToString("D2"));
                     Observale_str_MonthTime.Add((k + 1).ToString("D2"));
 
