@@ -431,7 +431,7 @@ namespace RM645HC
         {
             // A window that cannot be freely resized keeps its current size, and its size is not
             // marked for saving.
-            if (winOwner.ResizeMode != ResizeMode.CanResize) { return; }
+            if (winOwner.ResizeMode != ResizeMode.CanResize && winOwner.ResizeMode != ResizeMode.CanResizeWithGrip) { return; }
 
             if (blUseHeight)    //高さ指定
             {
