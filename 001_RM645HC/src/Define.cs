@@ -107,11 +107,11 @@ namespace RM645HC
         public Int32 i_Data;
         [FieldOffset(0)]
         public UInt16 us_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(2)]
         public UInt16 us_Data1;
         [FieldOffset(0)]
         public Int16 s_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(2)]
         public Int16 s_Data1;
         [FieldOffset(0)]
         public byte ub_Data0;
@@ -143,35 +143,35 @@ namespace RM645HC
         public double db_Data;
         [FieldOffset(0)]
         public float f_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public float f_Data1;
         [FieldOffset(0)]
         public UInt64 ui64_Data;
         [FieldOffset(0)]
         public UInt32 ui_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public UInt32 ui_Data1;
         [FieldOffset(0)]
         public Int64 i64_Data;
         [FieldOffset(0)]
         public Int32 i_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public Int32 i_Data1;
         [FieldOffset(0)]
         public UInt16 us_Data0;
-        [FieldOffset(1)]
-        public UInt16 us_Data1;
         [FieldOffset(2)]
+        public UInt16 us_Data1;
+        [FieldOffset(4)]
         public UInt16 us_Data2;
-        [FieldOffset(3)]
+        [FieldOffset(6)]
         public UInt16 us_Data3;
         [FieldOffset(0)]
         public Int16 s_Data0;
-        [FieldOffset(1)]
-        public Int16 s_Data1;
         [FieldOffset(2)]
+        public Int16 s_Data1;
+        [FieldOffset(4)]
         public Int16 s_Data2;
-        [FieldOffset(3)]
+        [FieldOffset(6)]
         public Int16 s_Data3;
         [FieldOffset(0)]
         public byte ub_Data0;
