@@ -403,7 +403,7 @@ namespace RM645HC
             }
 
             // APN-2名称
-            string str_Apn2 = cRM645HCModel.str_Apn2;
+            string str_Apn2 = cRM645HCModel.str_Apn2_Set;
             i_Length = str_Apn2.Length;
             str_LengthSet = string.Format("{0,0:D2}", i_Length);
             char[] cal2Dt = new char[2];
