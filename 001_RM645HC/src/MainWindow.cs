@@ -433,8 +433,8 @@ namespace RM645HC
             b_Msg[0] = 0x00;
             b_Msg[1] = 0x00;
             b_Msg[2] = 0x00;
-            // The size field here is 10, not the 28-byte array length used by the other packets.
-            b_Msg[3] = (byte)10;
+            // The size field is the 28-byte array length, as in the other packets.
+            b_Msg[3] = (byte)i_MsgSize;
             b_Msg[4] = 0x00;
             b_Msg[5] = 0x01;
             b_Msg[6] = 0xC1;
@@ -963,10 +963,10 @@ namespace RM645HC
             // quadrature (sin) parts of U, V and W. The two formulas differ only in the sign of
             // the √3 terms. Swapping those signs swaps which rotation the ratio below favours.
             double d_Real = (2 * d_Fq_Iu - d_Fq_Iv - d_Fq_Iw - Math.Sqrt(3) * (d_Fd_Iv - d_Fd_Iw)) / 6;
-            double d_Imag = (2 * d_Fd_Iu - d_Fd_Iv - d_Fd_Iw + Math.Sqrt(3) * (d_Fq_Iu - d_Fq_Iv)) / 6;
+            double d_Imag = (2 * d_Fd_Iu - d_Fd_Iv - d_Fd_Iw + Math.Sqrt(3) * (d_Fq_Iv - d_Fq_Iw)) / 6;
 
             double d_Ib_Real = (2 * d_Fq_Iu - d_Fq_Iv - d_Fq_Iw + Math.Sqrt(3) * (d_Fd_Iv - d_Fd_Iw)) / 6;
-            double d_Ib_Imag = (2 * d_Fd_Iu - d_Fd_Iv - d_Fd_Iw - Math.Sqrt(3) * (d_Fq_Iu - d_Fq_Iv)) / 6;
+            double d_Ib_Imag = (2 * d_Fd_Iu - d_Fd_Iv - d_Fd_Iw - Math.Sqrt(3) * (d_Fq_Iv - d_Fq_Iw)) / 6;
 
             double d_Alpha_Pow = Math.Sqrt(Math.Pow(d_Real, 2) + Math.Pow(d_Imag, 2));
             // Ratio of the second magnitude to the first. If the first is zero, this divides by
