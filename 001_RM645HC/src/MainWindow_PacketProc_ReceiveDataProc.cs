@@ -641,9 +641,9 @@ namespace RM645HC
                             Buff_st_Packet_DG_Log.u8_Second = byte.Parse( Buff_ClassList_DG.strDayTime.Substring( 17, 2 ) );
                             // The displayed tenths are turned back into a count. For example
                             // "30.0" gives 300, stored high byte first as 0x01, 0x2C. Text wrapped
-                            // as "OVF(...)" fails to parse and ends up in the catch.
-                            ushort sVal = (ushort)( float.Parse( Buff_ClassList_DG.strIo ) * 10 );
-                            ushort sVol = (ushort)( float.Parse( Buff_ClassList_DG.strVo ) * 10 );
+                            // as "OVF(...)" is unwrapped before parsing.
+                            ushort sVal = (ushort)( float.Parse( Buff_ClassList_DG.strIo.Replace( "OVF(", "" ).Replace( ")", "" ) ) * 10 );
+                            ushort sVol = (ushort)( float.Parse( Buff_ClassList_DG.strVo.Replace( "OVF(", "" ).Replace( ")", "" ) ) * 10 );
                             Buff_st_Packet_DG_Log.u8_mSecond = new byte[ 2 ];
                             Buff_st_Packet_DG_Log.u8_mSecond[ 0 ] = (byte)( 0x00 );
                             Buff_st_Packet_DG_Log.u8_mSecond[ 1 ] = (byte)( 0x00 );
