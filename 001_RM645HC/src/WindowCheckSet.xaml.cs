@@ -108,10 +108,13 @@ namespace RM645HC
         {
             // Position and size go to the owner before the prompt, so they carry over whatever the
             // user answers.
-            Owner.Left = Left;
-            Owner.Top = Top;
-            Owner.Width = Width;
-            Owner.Height = Height;
+            if (Owner != null)
+            {
+                Owner.Left = Left;
+                Owner.Top = Top;
+                Owner.Width = Width;
+                Owner.Height = Height;
+            }
 
             //再設定を中断しますかウィンドウ
             MessageBoxResult selected = MessageBox_Show("再設定を中断しますか？", MessageBoxButton.YesNo, MessageBoxImage.Warning); 
