@@ -570,14 +570,28 @@ namespace RM645HC
         #region button_Set
         private void button_Click(object sender, RoutedEventArgs e)
         {
-            // Parse throws on empty, non-integer or out-of-range text, such as a byte above 255.
-            // The TextChanged handlers replace unparsable text with 0 or 1 before this runs.
-            cRM645HCModel.u16_Time_Year_Set    = UInt16.Parse(this.comboBox_Year.Text);
-            cRM645HCModel.u8_Time_Month_Set    = byte.Parse(this.comboBox_Month.Text);
-            cRM645HCModel.u8_Time_Day_Set      = byte.Parse(this.comboBox_Day.Text);
-            cRM645HCModel.u8_Time_Hour_Set     = byte.Parse(this.comboBox_Hour.Text);
-            cRM645HCModel.u8_Time_Minute_Set   = byte.Parse(this.comboBox_Minute.Text);
-            cRM645HCModel.u8_Time_Second_Set   = byte.Parse(this.comboBox_Second.Text);
+            // Empty, non-integer or out-of-range text, such as a byte above 255, shows a message
+            // and nothing is sent. The TextChanged handlers replace unparsable text with 0 or 1 before this runs.
+            UInt16 u16_Year;
+            byte u8_Month, u8_Day, u8_Hour, u8_Minute, u8_Second;
+            if (!UInt16.TryParse(this.comboBox_Year.Text, out u16_Year) ||
+                !byte.TryParse(this.comboBox_Month.Text, out u8_Month) ||
+                !byte.TryParse(this.comboBox_Day.Text, out u8_Day) ||
+                !byte.TryParse(this.comboBox_Hour.Text, out u8_Hour) ||
+                !byte.TryParse(this.comboBox_Minute.Text, out u8_Minute) ||
+                !byte.TryParse(this.comboBox_Second.Text, out u8_Second))
+            {
+                MessageBox_Show(
+                    "日時を確認してください。",
+                    MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+            cRM645HCModel.u16_Time_Year_Set    = u16_Year;
+            cRM645HCModel.u8_Time_Month_Set    = u8_Month;
+            cRM645HCModel.u8_Time_Day_Set      = u8_Day;
+            cRM645HCModel.u8_Time_Hour_Set     = u8_Hour;
+            cRM645HCModel.u8_Time_Minute_Set   = u8_Minute;
+            cRM645HCModel.u8_Time_Second_Set   = u8_Second;
 
             // The timer is stopped before the set sequence starts, so the combo boxes and
             // Send_Watch no longer change while it runs. This method does not restart the timer.
