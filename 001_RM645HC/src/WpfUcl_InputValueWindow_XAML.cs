@@ -338,6 +338,11 @@ namespace RM645HC
             /// 親ウィンドウのウィンドウ位置を求める
             System.Windows.Point ptParentWnd = winParent.PointToScreen(new Point(0, 0));
 
+            /// 画面座標をデバイス非依存単位に変換する
+            System.Windows.Media.Matrix mtxFromDevice = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
+            ptWindow = mtxFromDevice.Transform(ptWindow);
+            ptParentWnd = mtxFromDevice.Transform(ptParentWnd);
+
             // Top is clamped, and the bottom keeps a MinimumWindowHeight margin. For example, a
             // parent at 100 with height 600, a window of height 300 and a margin of 30 give a Top
             // of 370.
