@@ -414,6 +414,7 @@ namespace RM645HC
             set
             {
                 brush_TextColor_1 = value;
+                change_ShowColor();
             }
         }
 
@@ -430,6 +431,7 @@ namespace RM645HC
             set
             {
                 brush_TextColor_0 = value;
+                change_ShowColor();
             }
         }
 
@@ -446,6 +448,7 @@ namespace RM645HC
             set
             {
                 brush_BackColor_Renew = value;
+                change_ShowColor();
             }
         }
 
@@ -462,6 +465,7 @@ namespace RM645HC
             set
             {
                 brush_BackColor_Usual = value;
+                change_ShowColor();
             }
         }
 
