@@ -483,6 +483,7 @@ namespace RM645HC
                 // method_Check_SignReversed takes AllowHexSpecifier as the float marker, so both
                 // float branches set it.
                 this.numberStyleFormat = NumberStyles.AllowHexSpecifier;
+                this.fResultValue = fBuff;
             }
             else
             {
