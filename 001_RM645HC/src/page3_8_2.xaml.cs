@@ -148,6 +148,11 @@ namespace RM645HC
         private void textBoxPrice_PreviewExecuted(object sender, ExecutedRoutedEventArgs e)
         {
         }
+        private static bool IsOctetText(string s)
+        {
+            byte b;
+            return byte.TryParse(s, out b);
+        }
         /// <summary>
         /// Space is stopped at key-down because the text-input filters do not see it in a TextBox.
         /// This is also the only filter on the APN boxes.
@@ -176,10 +181,10 @@ namespace RM645HC
 
             if (checkBox_APN1.IsChecked == true)
             {
-                if (cRM645HCModel.u8_IPAddress1_1_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress1_2_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress1_3_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress1_4_Set.ToString().Length == 0)
+                if (!IsOctetText(textBox_Server1IP1.Text) ||
+                     !IsOctetText(textBox_Server1IP2.Text) ||
+                     !IsOctetText(textBox_Server1IP3.Text) ||
+                     !IsOctetText(textBox_Server1IP4.Text))
                 {
                     BaseWindowNewSet.MessageBox_Show("ＩＰアドレス①を入力してください。", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
@@ -206,10 +211,10 @@ namespace RM645HC
 
             if (checkBox_APN2.IsChecked == true)
             {
-                if (cRM645HCModel.u8_IPAddress2_1_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress2_2_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress2_3_Set.ToString().Length == 0 ||
-                     cRM645HCModel.u8_IPAddress2_4_Set.ToString().Length == 0)
+                if (!IsOctetText(textBox_Server2IP1.Text) ||
+                     !IsOctetText(textBox_Server2IP2.Text) ||
+                     !IsOctetText(textBox_Server2IP3.Text) ||
+                     !IsOctetText(textBox_Server2IP4.Text))
                 {
                     BaseWindowNewSet.MessageBox_Show("ＩＰアドレス②を入力してください。", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
