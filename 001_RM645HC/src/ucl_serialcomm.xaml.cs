@@ -43,6 +43,15 @@ namespace RM645HC
         /// </summary>
         private static DispatcherTimer timer_AutoReConnect = new DispatcherTimer();   //自動接続用タイマー
 
+        //共有タイマーに登録するこのインスタンスのハンドラ
+        private EventHandler tick_ReferenceClock;
+        private EventHandler tick_SerialSend;
+        private EventHandler tick_SerialReceive;
+        private EventHandler tick_RepeatSend;
+        private EventHandler tick_PinChangeRTS;
+        private EventHandler tick_PinChangeDTR;
+        private EventHandler tick_AutoReConnect;
+
 
 
         //送受信状態の点滅色の管理用
@@ -268,7 +277,7 @@ namespace RM645HC
             serialPort.PinChanged += serialPort_PinChanged;
 
             //受信タイムアウト
-            timer_ReferenceClock.Tick += (sender, e) =>
+            tick_ReferenceClock = (sender, e) =>
             {
                 // A timeout ends the wait, cancels any repeat send and clears any partial frame
                 // before listeners are told.
@@ -278,17 +287,17 @@ namespace RM645HC
                 OnReceiveData_TimeOut(new ReceiveData_TimeOutEventArgs());
             };
             //送信状態表示の消灯
-            timer_SerialSend.Tick += (sender, e) =>
+            tick_SerialSend = (sender, e) =>
             {
                 Indicate_SerialSend(false);
             };
             //受信状態表示の消灯
-            timer_SerialReceive.Tick += (sender, e) =>
+            tick_SerialReceive = (sender, e) =>
             {
                 Indicate_SerialReceive(false);
             };
             //繰返し送信
-            timer_RepeatSend.Tick += (sender, e) =>
+            tick_RepeatSend = (sender, e) =>
             {
                 // Repeat sending stops itself on the next tick once the flag has been cleared
                 // elsewhere, for example by a timeout.
@@ -306,7 +315,7 @@ namespace RM645HC
                 }
             };
             //信号線 RTS の自動制御
-            timer_PinChangeRTS.Tick += (sender, e) =>
+            tick_PinChangeRTS = (sender, e) =>
             {
                 if (bl_AutoCtrlPin_RTS_Enable)
                 {
@@ -330,7 +339,7 @@ namespace RM645HC
                 }
             };
             //信号線 DTR の自動制御
-            timer_PinChangeDTR.Tick += (sender, e) =>
+            tick_PinChangeDTR = (sender, e) =>
             {
                 if (bl_AutoCtrlPin_DTR_Enable)
                 {
@@ -350,7 +359,7 @@ namespace RM645HC
                 }
             };
             //自動再接続
-            timer_AutoReConnect.Tick += (sender, e) =>
+            tick_AutoReConnect = (sender, e) =>
             {
                 Boolean blStop = true;
                 // The retry goes through the toggle path. With bl_ConnectState false, that path
@@ -371,6 +380,12 @@ namespace RM645HC
                     }
                 }
             };
+
+            // The handlers are attached now and again on Loaded, and detached on Unloaded, so an
+            // instance that is no longer shown does not react to the shared timers.
+            Attach_TimerTicks();
+            this.Loaded += (sender, e) => Attach_TimerTicks();
+            this.Unloaded += (sender, e) => Detach_TimerTicks();
 
             //COMポート一覧の取得
             ComRenew(false);
@@ -435,6 +450,28 @@ namespace RM645HC
             strDescription = asmDescription.Description;
 
             groupBox_ComSet.Header = strHeaderName;
+        }
+
+        private void Attach_TimerTicks()
+        {
+            Detach_TimerTicks();
+            timer_ReferenceClock.Tick += tick_ReferenceClock;
+            timer_SerialSend.Tick += tick_SerialSend;
+            timer_SerialReceive.Tick += tick_SerialReceive;
+            timer_RepeatSend.Tick += tick_RepeatSend;
+            timer_PinChangeRTS.Tick += tick_PinChangeRTS;
+            timer_PinChangeDTR.Tick += tick_PinChangeDTR;
+            timer_AutoReConnect.Tick += tick_AutoReConnect;
+        }
+        private void Detach_TimerTicks()
+        {
+            timer_ReferenceClock.Tick -= tick_ReferenceClock;
+            timer_SerialSend.Tick -= tick_SerialSend;
+            timer_SerialReceive.Tick -= tick_SerialReceive;
+            timer_RepeatSend.Tick -= tick_RepeatSend;
+            timer_PinChangeRTS.Tick -= tick_PinChangeRTS;
+            timer_PinChangeDTR.Tick -= tick_PinChangeDTR;
+            timer_AutoReConnect.Tick -= tick_AutoReConnect;
         }
 
 #region "メソッド: ユーザコントローラ"
@@ -533,6 +570,10 @@ namespace RM645HC
                 b_Msg[i_ByteCount - 2] = (byte)0x03;
                 b_Msg[i_ByteCount - 1] = CheckBccCalc(b_Msg, i_ByteCount);
             }
+            else
+            {
+                b_Msg = b_Temp;
+            }
             serialPort_DataSend(b_Msg, -1);
             return b_Msg;
         }
@@ -549,7 +590,7 @@ namespace RM645HC
             if (bl_GARRETRA_RepeatSend_Exec == false)
             {
                 bl_GARRETRA_RepeatSend_Exec = true;
-                i_GARRETRA_RepeatSend_Time = iRepeatTime;
+                i_GARRETRA_RepeatSend_Time = iRepeatTime * 100;
 
                 int i_CharCount = str_Msg.Count();
                 int i_ByteCount = i_CharCount + 3;
@@ -566,6 +607,10 @@ namespace RM645HC
                     Buffer.BlockCopy(b_Temp, 0, byt_GARRETRA_RepeatSend_Data, 1, i_CharCount);
                     byt_GARRETRA_RepeatSend_Data[i_ByteCount - 2] = (byte)0x03;
                     byt_GARRETRA_RepeatSend_Data[i_ByteCount - 1] = CheckBccCalc(byt_GARRETRA_RepeatSend_Data, i_ByteCount);
+                }
+                else
+                {
+                    byt_GARRETRA_RepeatSend_Data = b_Temp;
                 }
                 // The first send also starts timer_RepeatSend and records the frame in
                 // property_SendData.
@@ -1051,13 +1096,17 @@ namespace RM645HC
                         }
                         else
                         {
-                            classSASMBox = new Class_GARRETRA_MessageBox(Window.GetWindow(this));
-                            classSASMBox.method_select_ShowStyle(MessageWindow.BACKGROUND_STYLE.警告_強調);
-                            classSASMBox.method_Show(er.Message + "\n[WpfUcl_SerialComm_msg-02]",
-                                        " Comポートがオープンできません ",
-                                        MessageBoxButton.OK, MessageBoxImage.Error);
-                            //ErrorWindowがCloseしたことを通知する 'Comがオープンできない No.5
-                            OnErrorWindow_Close(new ErrorWindow_CloseEventArgs());
+                            this.Dispatcher.BeginInvoke(
+                            new Action(() =>
+                            {
+                                classSASMBox = new Class_GARRETRA_MessageBox(Window.GetWindow(this));
+                                classSASMBox.method_select_ShowStyle(MessageWindow.BACKGROUND_STYLE.警告_強調);
+                                classSASMBox.method_Show(er.Message + "\n[WpfUcl_SerialComm_msg-02]",
+                                            " Comポートがオープンできません ",
+                                            MessageBoxButton.OK, MessageBoxImage.Error);
+                                //ErrorWindowがCloseしたことを通知する 'Comがオープンできない No.5
+                                OnErrorWindow_Close(new ErrorWindow_CloseEventArgs());
+                            }));
                         }
                     }
                 }
@@ -1396,8 +1445,8 @@ namespace RM645HC
         {
             try
             {
-                // Every repeat write restarts the reply timeout. Write errors are ignored and the
-                // timer tries again on the next tick.
+                // Every repeat write restarts the reply timeout. Later write errors are ignored and
+                // the timer tries again on the next tick. A failed first write ends the repeat.
                 serialPort.Write(byt_GARRETRA_RepeatSend_Data, 0, byt_GARRETRA_RepeatSend_Data.Length);
                 Exec_SendTimer(true);
                 if (bl_First)
@@ -1411,6 +1460,10 @@ namespace RM645HC
             }
             catch (Exception)
             {
+                if (bl_First)
+                {
+                    serialPort_RepeatStop();
+                }
             }
         }
 
@@ -2310,6 +2363,7 @@ namespace RM645HC
                     // This is the index of the ETX, where the entry data ends, and it is where the
                     // overflow loop stops.
                     int iBuffAllCount = iLengthBcc + 6;
+                    str_GetVerData[4] = null;
                     while (iBuffIndex < iBuffAllCount)
                     {
                         //取得文字列の長さの確認
