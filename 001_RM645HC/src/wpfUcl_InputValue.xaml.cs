@@ -28,11 +28,11 @@ namespace RM645HC {
 			public int i_Data;
 			[System.Runtime.InteropServices.FieldOffset(0)]
 			public ushort us_Data0;
-			[System.Runtime.InteropServices.FieldOffset(1)]
+			[System.Runtime.InteropServices.FieldOffset(2)]
 			public ushort us_Data1;
 			[System.Runtime.InteropServices.FieldOffset(0)]
 			public short s_Data0;
-			[System.Runtime.InteropServices.FieldOffset(1)]
+			[System.Runtime.InteropServices.FieldOffset(2)]
 			public short s_Data1;
 			[System.Runtime.InteropServices.FieldOffset(0)]
 			public byte ub_Data0;
@@ -923,10 +923,10 @@ namespace RM645HC {
 				blRangeMax_ReWork = false;
 			}
 
-			if (blRangeMin_ReWork == true) {
+			if (blFlg_OK && blRangeMin_ReWork == true) {
 				check_AssistValueMatching_RangeMin(fBuffRangeMin);
 			}
-			if (blInitValue_ReWork == true) {
+			if (blFlg_OK && blInitValue_ReWork == true) {
 				check_AssistValueMatching_InitValue(fBuffInitValue);
 			}
 
@@ -943,10 +943,10 @@ namespace RM645HC {
 				blRangeMin_ReWork = false;
 			}
 
-			if (blRangeMax_ReWork == true) {
+			if (blFlg_OK && blRangeMax_ReWork == true) {
 				check_AssistValueMatching_RangeMax(fBuffRangeMax);
 			}
-			if (blInitValue_ReWork == true) {
+			if (blFlg_OK && blInitValue_ReWork == true) {
 				check_AssistValueMatching_InitValue(fBuffInitValue);
 			}
 
@@ -1406,6 +1406,11 @@ namespace RM645HC {
 
 			//Parentの絶対位置 Point 取得
 			Point pParent_AbsPosition = wnd_ParentWindow.PointToScreen(new Point());
+
+			//デバイス座標をDIP座標へ変換
+			Matrix mFromDevice = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
+			pCon_AbsPosition = mFromDevice.Transform(pCon_AbsPosition);
+			pParent_AbsPosition = mFromDevice.Transform(pParent_AbsPosition);
 
 			//スペースチェック (下に表示出来るか確認)
 			if (((pCon_AbsPosition.Y - pParent_AbsPosition.Y) + dCon_Actual_Height + iV_Window.Height) <= dParent_Height) {
