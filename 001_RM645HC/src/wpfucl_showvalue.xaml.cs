@@ -370,7 +370,7 @@ namespace RM645HC
             );
         /// <summary>
         /// A string goes through set_StringData, and so through the sign style and input style. Any
-        /// other value is unboxed directly: it must be a boxed float when i_NmberType is 0 and a
+        /// other value is unboxed directly: it must be a boxed float or int when i_NmberType is 0 and a
         /// boxed int otherwise. A boxed double or long throws InvalidCastException.
         /// </summary>
         private void OnPropertyDataChanged(DependencyObject dObj, 
@@ -388,7 +388,7 @@ namespace RM645HC
                 }
                 else
                 {   // 浮動小数点バインド
-                    clsDPO.stData.f_Data = (float)clsDPO.objData;
+                    clsDPO.stData.f_Data = (clsDPO.objData is int) ? (float)(int)clsDPO.objData : (float)clsDPO.objData;
                     clsDPO.set_FloatData();
                 }
             }
@@ -2144,6 +2144,7 @@ namespace RM645HC
                 this.canvas_Back.Visibility = Visibility.Visible;
                 this.canvas_Mask.Visibility = Visibility.Visible;
                 this.clsBindData.bind_GridHeight_Graph = new System.Windows.GridLength(0.1, System.Windows.GridUnitType.Star);
+                create_ImageGraph();
 
                 // マスク初期化
                 calculate_MaskImageGraph(0);
@@ -2156,7 +2157,7 @@ namespace RM645HC
                 Grid.SetRowSpan(this.textBox_Back, 2);
                 Grid.SetRowSpan(this.viewbox_Stretch, 2);
                 // A zero ratio maps every in-range value to 0.03 until create_ImageGraph runs
-                // again on a limit or attention-flag change.
+                // again when the graph is switched on or a limit or attention flag changes.
                 this.dbImageGraphRatio = 0;
                 
             }
