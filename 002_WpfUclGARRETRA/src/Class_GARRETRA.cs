@@ -196,9 +196,7 @@ namespace WpfUcl_GARRETRA
         /// <summary>ウィンドウの表示位置(座標)を保存</summary>
         public void method_Save_PropertyData()
         {
-            // Settings are saved only when position or size is in use. A zoom change alone is
-            // written into the settings object but not saved here; it persists only if another
-            // Save call follows.
+            // Settings are saved when position, size or zoom is in use.
             bool Flag = false;
 
             // Each flag is set only by the matching Set or Init method, so nothing is stored until
@@ -226,6 +224,7 @@ namespace WpfUcl_GARRETRA
             if (bl_UseScale)
             {
                 Properties.Settings.Default.dbScale = db_ScaleValue;
+                Flag = true;
             }
 
             if (Flag == true)
@@ -555,6 +554,8 @@ namespace WpfUcl_GARRETRA
                     case Key.Home:  // 拡大率リセット
                         db_ScaleValue = db_ScaleBase;
                         break;
+                    default:
+                        return (false);
                 }
                 keyEvent.Handled = true; // キー操作を通知
                 return (true);
