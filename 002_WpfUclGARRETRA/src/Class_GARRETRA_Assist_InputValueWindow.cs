@@ -131,15 +131,15 @@ namespace WpfUcl_GARRETRA
             //基準用の物体情報を取得
             double objW = ctrlOwner.ActualWidth;
             double objH = ctrlOwner.ActualHeight;
-            // All positions are in screen coordinates from PointToScreen, which throws if the
-            // control is not connected to a visible window.
-            Point objLocation = ctrlOwner.PointToScreen(new Point(0, 0));
+            // All positions are screen coordinates from PointToScreen converted to device-independent
+            // units; PointToScreen throws if the control is not connected to a visible window.
+            Point objLocation = PresentationSource.FromVisual(ctrlOwner).CompositionTarget.TransformFromDevice.Transform(ctrlOwner.PointToScreen(new Point(0, 0)));
 
             //対象情報を取得
             Window WinInfo = Window.GetWindow(ctrlOwner);
             double Width = WinInfo.ActualWidth;
             double Height = WinInfo.ActualHeight;
-            Point WinLocation = WinInfo.PointToScreen(new Point(0, 0));
+            Point WinLocation = PresentationSource.FromVisual(WinInfo).CompositionTarget.TransformFromDevice.Transform(WinInfo.PointToScreen(new Point(0, 0)));
 
             //座標位置を配置
             //縦方向
