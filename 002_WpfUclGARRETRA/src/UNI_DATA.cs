@@ -17,11 +17,11 @@ namespace WpfUcl_GARRETRA
         public int i_Data;
         [FieldOffset(0)]
         public ushort us_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(2)]
         public ushort us_Data1;
         [FieldOffset(0)]
         public short s_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(2)]
         public short s_Data1;
         /// <summary>
         /// On little-endian x86/x64, byte 0 is the least significant, so ui_Data 0x12345678 gives
