@@ -17,35 +17,35 @@ namespace WpfUcl_GARRETRA
         public double db_Data;
         [FieldOffset(0)]
         public float f_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public float f_Data1;
         [FieldOffset(0)]
         public ulong ui64_Data;
         [FieldOffset(0)]
         public uint ui_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public uint ui_Data1;
         [FieldOffset(0)]
         public long i64_Data;
         [FieldOffset(0)]
         public int i_Data0;
-        [FieldOffset(1)]
+        [FieldOffset(4)]
         public int i_Data1;
         [FieldOffset(0)]
         public ushort us_Data0;
-        [FieldOffset(1)]
-        public ushort us_Data1;
         [FieldOffset(2)]
+        public ushort us_Data1;
+        [FieldOffset(4)]
         public ushort us_Data2;
-        [FieldOffset(3)]
+        [FieldOffset(6)]
         public ushort us_Data3;
         [FieldOffset(0)]
         public short s_Data0;
-        [FieldOffset(1)]
-        public short s_Data1;
         [FieldOffset(2)]
+        public short s_Data1;
+        [FieldOffset(4)]
         public short s_Data2;
-        [FieldOffset(3)]
+        [FieldOffset(6)]
         public short s_Data3;
         /// <summary>
         /// On little-endian x86/x64, ub_Data0 is the lowest byte, so ui64_Data 0x0102030405060708
