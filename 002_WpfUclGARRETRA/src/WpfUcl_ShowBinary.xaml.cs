@@ -57,12 +57,23 @@ namespace WpfUcl_GARRETRA
                 // be parsed shows question marks instead of throwing.
                 myself.set_StringData((string)myself.objData);
             }
+            else if (myself.objData is byte)
+            {
+                myself.set_ByteData((byte)myself.objData);
+            }
             else
             {
-                // Anything that is not a string is unboxed as a byte, so it must arrive as a boxed
-                // byte. A boxed int such as 5 throws InvalidCastException, and null throws
-                // NullReferenceException.
-                myself.set_ByteData((byte)myself.objData);
+                // Other values, such as a boxed int, are shown when they convert to a byte.
+                // Null or values outside the byte range show question marks.
+                byte bVal;
+                if (byte.TryParse(Convert.ToString(myself.objData, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out bVal))
+                {
+                    myself.set_ByteData(bVal);
+                }
+                else
+                {
+                    myself.set_StringData(null);
+                }
             }
         }
         #endregion
