@@ -44,7 +44,7 @@ namespace WpfUcl_GARRETRA
         /// IG_END_POINT is where the red end segment begins in the colour bar built by
         /// create_ImageGraph.
         /// </summary>
-        internal const double IG_END_POINT = 0.92;
+        internal const double IG_END_POINT = IG_EDGE_POINT + IG_VALID_POINT;
 
         /************************************************************/
         #endregion  //Constant Data
