@@ -255,9 +255,7 @@ namespace RM645HC
         /// </summary>
         public void method_Save_PropertyData()
         {
-            // Settings are written to disk only when position or size is tracked. A scale change
-            // alone only updates the in-memory setting, and it is persisted only if some other
-            // path calls Save.
+            // Settings are written to disk when position, size or scale is tracked.
             bool Buff_blSave = false;
 
             // These flags are set only by the position, size and scale setters, so a window that
@@ -275,7 +273,11 @@ namespace RM645HC
                 if (bl_UseSize_Width) RM645HC.Properties.Settings.Default.dbWidth = winOwner.Width;
                 Buff_blSave = true;
             }
-            if (bl_UseScale) RM645HC.Properties.Settings.Default.dbScale = db_ScaleValue;
+            if (bl_UseScale)
+            {
+                RM645HC.Properties.Settings.Default.dbScale = db_ScaleValue;
+                Buff_blSave = true;
+            }
 
             if (Buff_blSave) RM645HC.Properties.Settings.Default.Save();
         }
@@ -547,8 +549,8 @@ namespace RM645HC
         {
             if (method_Change_WindowScale(keyEvent))
             {
-                // The transform is rebuilt on every Ctrl key press, including keys that leave the
-                // value unchanged.
+                // The transform is rebuilt on every Ctrl+Up, Down or Home press, including one
+                // that leaves the value unchanged at a limit.
                 ownerGrid.LayoutTransform = new ScaleTransform(db_ScaleValue, db_ScaleValue);
             }
         }
@@ -568,9 +570,8 @@ namespace RM645HC
         /// <param name="KeyArgs">Windowsのキーボード情報</param>
         public bool method_Change_WindowScale(System.Windows.Input.KeyEventArgs keyEvent)
         {
-            // Any key pressed with Ctrl held is marked handled and reported as a change, even keys
-            // other than Up, Down and Home. This stops other handlers from seeing Ctrl shortcuts
-            // on this window.
+            // Only Ctrl with Up, Down or Home is marked handled and reported as a change; other
+            // Ctrl shortcuts pass on to the window's other handlers.
             if ((Keyboard.Modifiers & ModifierKeys.Control) > 0)
             {
                 switch (keyEvent.Key)
@@ -603,6 +604,8 @@ namespace RM645HC
                     case Key.Home:  //復元　100%に戻す
                         db_ScaleValue = db_ScaleBase;
                         break;
+                    default:
+                        return false;
                 }
                 keyEvent.Handled = true;
                 return true;

@@ -381,7 +381,7 @@ namespace WpfUcl_GARRETRA
         public void method_Set_WindowSize(bool blUseHeight, bool blUseWidth, double dbSizeHeight, double dbSizeWidth)
         {
             //リサイズの不許可はアプリケーション画面起動で少し変な挙動をする(最大化ボタン操作で起動画面の大きさの表示)ためブロック
-            if (winOwner.ResizeMode != System.Windows.ResizeMode.CanResize)
+            if (winOwner.ResizeMode != System.Windows.ResizeMode.CanResize && winOwner.ResizeMode != System.Windows.ResizeMode.CanResizeWithGrip)
             {
                 return;
             }
