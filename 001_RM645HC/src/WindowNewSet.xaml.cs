@@ -476,14 +476,17 @@ namespace RM645HC
         
         /// <summary>
         /// The owner takes this window's position and size before the question is asked, so it
-        /// matches whatever the user answers. This needs Owner to be set.
+        /// matches whatever the user answers.
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            this.Owner.Left = Left;
-            this.Owner.Top = Top;
-            this.Owner.Width = this.Width;
-            this.Owner.Height = this.Height;
+            if (this.Owner != null)
+            {
+                this.Owner.Left = Left;
+                this.Owner.Top = Top;
+                this.Owner.Width = this.Width;
+                this.Owner.Height = this.Height;
+            }
             string str_Caption;
             // The wording of the question depends on whether the wireless unit is being set up or
             // the first-time setup is running.
