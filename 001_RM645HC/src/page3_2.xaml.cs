@@ -172,14 +172,26 @@ namespace RM645HC
         /// <param name="e"></param>
         private void button_Set31_Click(object sender, RoutedEventArgs e)
         {
-            // Every field must hold a whole number within UInt16 or Byte range. Parse throws on
-            // empty text, "1.5" or "300".
-            cRM645HCModel.u16_Time_Year_Set = UInt16.Parse(comboBox_Year.Text);
-            cRM645HCModel.u8_Time_Month_Set = Byte.Parse(comboBox_Month.Text);
-            cRM645HCModel.u8_Time_Day_Set = Byte.Parse(comboBox_Day.Text);
-            cRM645HCModel.u8_Time_Hour_Set = Byte.Parse(comboBox_Hour.Text);
-            cRM645HCModel.u8_Time_Minute_Set = Byte.Parse(comboBox_Minute.Text);
-            cRM645HCModel.u8_Time_Second_Set = Byte.Parse(comboBox_Second.Text);
+            // Every field must hold a whole number within UInt16 or Byte range. Empty text, "1.5"
+            // or "300" shows a message and nothing is sent.
+            UInt16 u16_Year;
+            Byte u8_Month, u8_Day, u8_Hour, u8_Minute, u8_Second;
+            if (!UInt16.TryParse(comboBox_Year.Text, out u16_Year) ||
+                !Byte.TryParse(comboBox_Month.Text, out u8_Month) ||
+                !Byte.TryParse(comboBox_Day.Text, out u8_Day) ||
+                !Byte.TryParse(comboBox_Hour.Text, out u8_Hour) ||
+                !Byte.TryParse(comboBox_Minute.Text, out u8_Minute) ||
+                !Byte.TryParse(comboBox_Second.Text, out u8_Second))
+            {
+                BaseWindowNewSet.MessageBox_Show("日時を確認してください。", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+            cRM645HCModel.u16_Time_Year_Set = u16_Year;
+            cRM645HCModel.u8_Time_Month_Set = u8_Month;
+            cRM645HCModel.u8_Time_Day_Set = u8_Day;
+            cRM645HCModel.u8_Time_Hour_Set = u8_Hour;
+            cRM645HCModel.u8_Time_Minute_Set = u8_Minute;
+            cRM645HCModel.u8_Time_Second_Set = u8_Second;
             // The model is written first so the time is in place when the step starts.
             BaseWindowNewSet.cMainWindow.Set_Start_Sequence(1, 2, 0);
         }
