@@ -491,10 +491,10 @@ namespace RM645HC
                 if (this.checkBox_APN1.IsChecked == true)
                 {
                     //入力チェック
-                    if ( (cRM645HCModel.u8_IPAddress1_1_Set.ToString().Length == 0) ||
-                         (cRM645HCModel.u8_IPAddress1_2_Set.ToString().Length == 0) ||
-                         (cRM645HCModel.u8_IPAddress1_3_Set.ToString().Length == 0) ||
-                         (cRM645HCModel.u8_IPAddress1_4_Set.ToString().Length == 0) )
+                    if ( !byte.TryParse(textBox_Server1IP1.Text, out _) ||
+                         !byte.TryParse(textBox_Server1IP2.Text, out _) ||
+                         !byte.TryParse(textBox_Server1IP3.Text, out _) ||
+                         !byte.TryParse(textBox_Server1IP4.Text, out _) )
                     {
                         MessageBox_Show(
                             "ＩＰアドレス①を入力してください。",
@@ -529,10 +529,10 @@ namespace RM645HC
                 if (this.checkBox_APN2.IsChecked == true)
                 {
                     //入力チェック
-                    if ((cRM645HCModel.u8_IPAddress2_1_Set.ToString().Length == 0) ||
-                        (cRM645HCModel.u8_IPAddress2_2_Set.ToString().Length == 0) ||
-                        (cRM645HCModel.u8_IPAddress2_3_Set.ToString().Length == 0) ||
-                        (cRM645HCModel.u8_IPAddress2_4_Set.ToString().Length == 0))
+                    if (!byte.TryParse(textBox_Server2IP1.Text, out _) ||
+                        !byte.TryParse(textBox_Server2IP2.Text, out _) ||
+                        !byte.TryParse(textBox_Server2IP3.Text, out _) ||
+                        !byte.TryParse(textBox_Server2IP4.Text, out _))
                     {
                         MessageBox_Show(
                             "ＩＰアドレス②を入力してください。",
