@@ -157,15 +157,17 @@ namespace RM645HC
             double tempOwnerActualWidth = ctrlOwner.ActualWidth;
             double tempOwnerActualHeight = ctrlOwner.ActualHeight;
             // PointToScreen throws unless the control is connected to a PresentationSource, so
-            // this must run after the owner is shown.
-            Point tempOwnerPosition = ctrlOwner.PointToScreen(new Point(0D, 0D));
+            // this must run after the owner is shown. Its device pixels are converted to the
+            // device-independent units that Top and Left take.
+            System.Windows.Media.Matrix tempFromDevice = PresentationSource.FromVisual(ctrlOwner).CompositionTarget.TransformFromDevice;
+            Point tempOwnerPosition = tempFromDevice.Transform(ctrlOwner.PointToScreen(new Point(0D, 0D)));
 
             // Window.GetWindow returns null when the control is not inside a Window, and the
             // ActualWidth read below then throws.
             Window tempControl = Window.GetWindow(ctrlOwner);
             double tempWindowActualWidth = tempControl.ActualWidth;
             double tempWindowActualHeight = tempControl.ActualHeight;
-            Point tempControlPosition = tempControl.PointToScreen(new Point(0D, 0D));
+            Point tempControlPosition = tempFromDevice.Transform(tempControl.PointToScreen(new Point(0D, 0D)));
 
             // 高さ
             if (tempOwnerPosition.Y - tempControlPosition.Y + tempOwnerActualHeight + iV_Window.Height <= tempWindowActualHeight)
