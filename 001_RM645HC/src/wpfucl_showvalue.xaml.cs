@@ -26,10 +26,10 @@ namespace RM645HC
         /// </summary>
         internal const double IG_EDGE_POINT  = 0.03;   // 両端幅
         /// <summary>
-        /// This fixes the start of the red upper-warning band at 0.92 in create_ImageGraph,
-        /// whatever the limits are.
+        /// This fixes the start of the red upper-warning band in create_ImageGraph where the
+        /// upper warning limit lands, 0.97, whatever the limits are.
         /// </summary>
-        internal const double IG_END_POINT   = 0.92;        // 色変更ポイント
+        internal const double IG_END_POINT   = IG_EDGE_POINT + IG_VALID_POINT;        // 色変更ポイント
         //-----------------------------
         #endregion
 
