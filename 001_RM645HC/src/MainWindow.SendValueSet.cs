@@ -205,8 +205,7 @@ namespace RM645HC
             {
                 str_PhoneNumber1 = "0000000000";
             }
-            char[] ph1Dt = new char[str_PhoneNumber1.Length];
-            ph1Dt = str_PhoneNumber1.ToCharArray();
+            char[] ph1Dt = str_PhoneNumber1.ToCharArray();
             // A 10-digit number is stored in the five bytes after the lead byte, and the lead byte
             // is 0.
             if (str_PhoneNumber1.Length == 10)
@@ -245,8 +244,7 @@ namespace RM645HC
             {
                 str_PhoneNumber2 = "0000000000";
             }
-            char[] ph2Dt = new char[str_PhoneNumber2.Length];
-            ph2Dt = str_PhoneNumber2.ToCharArray();
+            char[] ph2Dt = str_PhoneNumber2.ToCharArray();
             if (str_PhoneNumber2.Length == 10)
             {
                 array_SendArry[38] = 0x00;
@@ -279,8 +277,7 @@ namespace RM645HC
             {
                 str_PhoneNumber3 = "0000000000";
             }
-            char[] ph3Dt = new char[str_PhoneNumber3.Length];
-            ph3Dt = str_PhoneNumber3.ToCharArray();
+            char[] ph3Dt = str_PhoneNumber3.ToCharArray();
             if (str_PhoneNumber3.Length == 10)
             {
                 array_SendArry[44] = 0x00;
@@ -381,8 +378,7 @@ namespace RM645HC
             // characters, and only the first two are used. A null str_Apn1_Set throws here.
             int i_Length = str_Apn1.Length;
             string str_LengthSet = string.Format("{0,0:D2}", i_Length);
-            char[] calDt = new char[2];
-            calDt = str_LengthSet.ToCharArray();
+            char[] calDt = str_LengthSet.ToCharArray();
             
             array_SendArry[66] = 0x00;
             array_SendArry[67] = Asc2Bin((byte)calDt[0], (byte)calDt[1]);
@@ -394,8 +390,7 @@ namespace RM645HC
             {
                 str_Apn1 = " " + str_Apn1;
             }
-            char[] aDt_1 = new char[32];
-            aDt_1 = str_Apn1.ToCharArray();
+            char[] aDt_1 = str_Apn1.ToCharArray();
             for (int i = 0; i < 32; i++)
             {
                 // Each char is cast to a byte. Characters above U+00FF lose their high byte.
@@ -406,8 +401,7 @@ namespace RM645HC
             string str_Apn2 = cRM645HCModel.str_Apn2_Set;
             i_Length = str_Apn2.Length;
             str_LengthSet = string.Format("{0,0:D2}", i_Length);
-            char[] cal2Dt = new char[2];
-            cal2Dt = str_LengthSet.ToCharArray();
+            char[] cal2Dt = str_LengthSet.ToCharArray();
             
             array_SendArry[100] = 0x00;
             array_SendArry[101] = Asc2Bin((byte)cal2Dt[0], (byte)cal2Dt[1]);
@@ -416,8 +410,7 @@ namespace RM645HC
             {
                 str_Apn2 = " " + str_Apn2;
             }
-            char[] aDt_2 = new char[32];
-            aDt_2 = str_Apn2.ToCharArray();
+            char[] aDt_2 = str_Apn2.ToCharArray();
             for (int i = 0; i < 32; i++)
             {
                 array_SendArry[102 + i] = (byte)aDt_2[i];
@@ -1166,8 +1159,7 @@ namespace RM645HC
                 str_PhoneNumber1 = cRM645HCModel.str_SMSNumber1;
             }
 
-            char[] ph1Dt = new char[str_PhoneNumber1.Length];
-            ph1Dt = str_PhoneNumber1.ToCharArray();
+            char[] ph1Dt = str_PhoneNumber1.ToCharArray();
             if (str_PhoneNumber1.Length == 10)
             {
                 array_SendArry[32] = 0x00;
@@ -1203,8 +1195,7 @@ namespace RM645HC
                 str_PhoneNumber2 = cRM645HCModel.str_SMSNumber2;
             }
 
-            char[] ph2Dt = new char[str_PhoneNumber2.Length];
-            ph2Dt = str_PhoneNumber2.ToCharArray();
+            char[] ph2Dt = str_PhoneNumber2.ToCharArray();
             if (str_PhoneNumber2.Length == 10)
             {
                 array_SendArry[38] = 0x00;
@@ -1240,8 +1231,7 @@ namespace RM645HC
                 str_PhoneNumber3 = cRM645HCModel.str_SMSNumber3;
             }
 
-            char[] ph3Dt = new char[str_PhoneNumber3.Length];
-            ph3Dt = str_PhoneNumber3.ToCharArray();
+            char[] ph3Dt = str_PhoneNumber3.ToCharArray();
             if (str_PhoneNumber3.Length == 10)
             {
                 array_SendArry[44] = 0x00;

@@ -143,8 +143,7 @@ namespace RM645HC
             // "12". A length over 99 gives three digits, and only the first two are sent.
             String str_Byte = String.Format("{0,0:D2}", i_Length1);
 
-            char[] strArry1 = new char[2];
-            strArry1 = str_Byte.ToCharArray();
+            char[] strArry1 = str_Byte.ToCharArray();
 
             b_Msg[66] = (0x00);
             b_Msg[67] = Asc2Bin((byte)strArry1[0], (byte)strArry1[1]);
@@ -155,8 +154,7 @@ namespace RM645HC
                 strText1 = " " + strText1; // 前にスペースを足す
             }
 
-            char[] strArry2 = new char[32];
-            strArry2 = strText1.ToCharArray();
+            char[] strArry2 = strText1.ToCharArray();
 
             for (int j = 0; j < 32; j++)
             {
@@ -171,8 +169,7 @@ namespace RM645HC
             int i_Length2 = strText2.Length;
 
             String str_Byte2 = String.Format("{0,0:D2}", i_Length2);
-            char[] strArry3 = new char[2];
-            strArry3 = str_Byte2.ToCharArray();
+            char[] strArry3 = str_Byte2.ToCharArray();
 
             b_Msg[100] = (0x00);
             b_Msg[101] = Asc2Bin((byte)strArry3[0], (byte)strArry3[1]);
@@ -183,8 +180,7 @@ namespace RM645HC
                 strText2 = " " + strText2; /* 前にスペースを足す */
             }
 
-            char[] strArry4 = new char[32];
-            strArry4 = strText2.ToCharArray();
+            char[] strArry4 = strText2.ToCharArray();
 
             for (int j = 0; j < 32; j++)
             {
@@ -447,8 +443,7 @@ namespace RM645HC
             {
                 strNumber = "0" + strNumber; /* 前に０を足す */
             }
-            char[] strArry1 = new char[strNumber.Length];
-            strArry1 = strNumber.ToCharArray();
+            char[] strArry1 = strNumber.ToCharArray();
 
 
             String strModel = cRM645HCModel.str_Model_Set;
@@ -457,8 +452,7 @@ namespace RM645HC
             {
                 strModel = "0" + strModel; /* 前に０を足す */
             }
-            char[] strArry2 = new char[strModel.Length];
-            strArry2 = strModel.ToCharArray();
+            char[] strArry2 = strModel.ToCharArray();
 
 
             byte u8_MakerCode;

@@ -108,7 +108,6 @@ namespace RM645HC
                 {
                     str_SMS = "0000000000";
                 }
-                str_SMSCharArray = new Char[str_SMS.Length];
                 str_SMSCharArray = str_SMS.ToCharArray();
                 if ((str_SMSCharArray.Length != 10) && (str_SMSCharArray.Length != 11))
                 {
@@ -121,7 +120,6 @@ namespace RM645HC
                 {
                     str_SMS = "0000000000";
                 }
-                str_SMSCharArray = new Char[str_SMS.Length];
                 str_SMSCharArray = str_SMS.ToCharArray();
                 if ((str_SMSCharArray.Length != 10) && (str_SMSCharArray.Length != 11))
                 {
