@@ -511,7 +511,7 @@ namespace RM645HC
                 }
                 // Stops the running sequence in the main window. The meaning of the three
                 // arguments is defined there.
-                cMainWindow.Set_Stop_Sequence(0, 2, 0);
+                cMainWindow.Set_Stop_Sequence(0, Define.SEQUENCE_ERROR_STOP, 0);
                 // The close is cancelled and the window is only collapsed, so the same instance
                 // and its pages can be shown again later.
                 e.Cancel = true;
