@@ -354,7 +354,7 @@ namespace RM645HC
         System.ComponentModel.BrowsableAttribute(true)]
         public object property_Data
         {
-            get { return (object)GetValue(PropertyData); }
+            get { return GetValue(PropertyData); }
             set{SetValue(PropertyData, value);}
         }
         /// <summary>
@@ -377,7 +377,7 @@ namespace RM645HC
                         DependencyPropertyChangedEventArgs e)
         {
             WpfUcl_ShowValue clsDPO =(WpfUcl_ShowValue)dObj;
-            clsDPO.objData = (object)e.NewValue;
+            clsDPO.objData = e.NewValue;
             // A null value leaves the previous text and colour as they are.
             if (clsDPO.objData == null) { return; }
             if (clsDPO.i_NmberType == 0)
@@ -582,7 +582,7 @@ namespace RM645HC
         }
         public static readonly DependencyProperty PropertyInitData =
                 DependencyProperty.Register("property_InitData", typeof(string),
-                typeof(WpfUcl_ShowValue), new PropertyMetadata((string)"0", (sender, e) =>
+                typeof(WpfUcl_ShowValue), new PropertyMetadata("0", (sender, e) =>
                 {
                     ((WpfUcl_ShowValue)sender).OnProperty_InitData(sender, e);
                 })
