@@ -571,27 +571,16 @@ namespace RM645HC
         private void button_Click(object sender, RoutedEventArgs e)
         {
             // Empty, non-integer or out-of-range text, such as a byte above 255, shows a message
-            // and nothing is sent. The TextChanged handlers replace unparsable text with 0 or 1 before this runs.
-            UInt16 u16_Year;
-            byte u8_Month, u8_Day, u8_Hour, u8_Minute, u8_Second;
-            if (!UInt16.TryParse(this.comboBox_Year.Text, out u16_Year) ||
-                !byte.TryParse(this.comboBox_Month.Text, out u8_Month) ||
-                !byte.TryParse(this.comboBox_Day.Text, out u8_Day) ||
-                !byte.TryParse(this.comboBox_Hour.Text, out u8_Hour) ||
-                !byte.TryParse(this.comboBox_Minute.Text, out u8_Minute) ||
-                !byte.TryParse(this.comboBox_Second.Text, out u8_Second))
+            // and nothing is sent. The TextChanged handlers replace unparsable text with 0 or 1
+            // before this runs.
+            if (!cRM645HCModel.TrySet_Time(this.comboBox_Year.Text, this.comboBox_Month.Text, this.comboBox_Day.Text,
+                    this.comboBox_Hour.Text, this.comboBox_Minute.Text, this.comboBox_Second.Text))
             {
                 MessageBox_Show(
                     "日時を確認してください。",
                     MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
-            cRM645HCModel.u16_Time_Year_Set    = u16_Year;
-            cRM645HCModel.u8_Time_Month_Set    = u8_Month;
-            cRM645HCModel.u8_Time_Day_Set      = u8_Day;
-            cRM645HCModel.u8_Time_Hour_Set     = u8_Hour;
-            cRM645HCModel.u8_Time_Minute_Set   = u8_Minute;
-            cRM645HCModel.u8_Time_Second_Set   = u8_Second;
 
             // The timer is stopped before the set sequence starts, so the combo boxes and
             // Send_Watch no longer change while it runs. This method does not restart the timer.

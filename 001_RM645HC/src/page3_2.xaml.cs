@@ -174,24 +174,12 @@ namespace RM645HC
         {
             // Every field must hold a whole number within UInt16 or Byte range. Empty text, "1.5"
             // or "300" shows a message and nothing is sent.
-            UInt16 u16_Year;
-            Byte u8_Month, u8_Day, u8_Hour, u8_Minute, u8_Second;
-            if (!UInt16.TryParse(comboBox_Year.Text, out u16_Year) ||
-                !Byte.TryParse(comboBox_Month.Text, out u8_Month) ||
-                !Byte.TryParse(comboBox_Day.Text, out u8_Day) ||
-                !Byte.TryParse(comboBox_Hour.Text, out u8_Hour) ||
-                !Byte.TryParse(comboBox_Minute.Text, out u8_Minute) ||
-                !Byte.TryParse(comboBox_Second.Text, out u8_Second))
+            if (!cRM645HCModel.TrySet_Time(comboBox_Year.Text, comboBox_Month.Text, comboBox_Day.Text,
+                    comboBox_Hour.Text, comboBox_Minute.Text, comboBox_Second.Text))
             {
                 BaseWindowNewSet.MessageBox_Show("日時を確認してください。", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
-            cRM645HCModel.u16_Time_Year_Set = u16_Year;
-            cRM645HCModel.u8_Time_Month_Set = u8_Month;
-            cRM645HCModel.u8_Time_Day_Set = u8_Day;
-            cRM645HCModel.u8_Time_Hour_Set = u8_Hour;
-            cRM645HCModel.u8_Time_Minute_Set = u8_Minute;
-            cRM645HCModel.u8_Time_Second_Set = u8_Second;
             // The model is written first so the time is in place when the step starts.
             BaseWindowNewSet.cMainWindow.Set_Start_Sequence(1, 2, 0);
         }

@@ -141,24 +141,12 @@ namespace RM645HC
             // byte accepts only whole numbers from 0 to 255. Text that the filter keeps because
             // it parses as a double, such as "1.5" or "-1", shows a message and nothing is sent.
             // All six model values are written before the sequence call below.
-            UInt16 u16_Year;
-            byte u8_Month, u8_Day, u8_Hour, u8_Minute, u8_Second;
-            if (!UInt16.TryParse(comboBox_Year.Text, out u16_Year) ||
-                !byte.TryParse(comboBox_Month.Text, out u8_Month) ||
-                !byte.TryParse(comboBox_Day.Text, out u8_Day) ||
-                !byte.TryParse(comboBox_Hour.Text, out u8_Hour) ||
-                !byte.TryParse(comboBox_Minute.Text, out u8_Minute) ||
-                !byte.TryParse(comboBox_Second.Text, out u8_Second))
+            if (!cRM645HCModel.TrySet_Time(comboBox_Year.Text, comboBox_Month.Text, comboBox_Day.Text,
+                    comboBox_Hour.Text, comboBox_Minute.Text, comboBox_Second.Text))
             {
                 BaseWindowCheckSet.MessageBox_Show("日時を確認してください。", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
-            cRM645HCModel.u16_Time_Year_Set = u16_Year;
-            cRM645HCModel.u8_Time_Month_Set = u8_Month;
-            cRM645HCModel.u8_Time_Day_Set = u8_Day;
-            cRM645HCModel.u8_Time_Hour_Set = u8_Hour;
-            cRM645HCModel.u8_Time_Minute_Set = u8_Minute;
-            cRM645HCModel.u8_Time_Second_Set = u8_Second;
 
             // 日付設定のシーケンスを開始
             BaseWindowCheckSet.cMainWindow.Set_Start_Sequence(2, 2, 0);

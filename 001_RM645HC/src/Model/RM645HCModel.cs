@@ -1878,6 +1878,31 @@ namespace RM645HC.Model
         }
 
         /// <summary>
+        /// Stores the clock texts of the set screens in the _Set values. Each must be a whole
+        /// number in range (UInt16 for the year, byte for the rest); otherwise nothing is stored
+        /// and false is returned, so empty text, "1.5" or "300" sends nothing.
+        /// </summary>
+        public bool TrySet_Time(string str_Year, string str_Month, string str_Day, string str_Hour, string str_Minute, string str_Second)
+        {
+            if (!UInt16.TryParse(str_Year, out UInt16 u16_Year) ||
+                !byte.TryParse(str_Month, out byte u8_Month) ||
+                !byte.TryParse(str_Day, out byte u8_Day) ||
+                !byte.TryParse(str_Hour, out byte u8_Hour) ||
+                !byte.TryParse(str_Minute, out byte u8_Minute) ||
+                !byte.TryParse(str_Second, out byte u8_Second))
+            {
+                return false;
+            }
+            u16_Time_Year_Set = u16_Year;
+            u8_Time_Month_Set = u8_Month;
+            u8_Time_Day_Set = u8_Day;
+            u8_Time_Hour_Set = u8_Hour;
+            u8_Time_Minute_Set = u8_Minute;
+            u8_Time_Second_Set = u8_Second;
+            return true;
+        }
+
+        /// <summary>
         /// WPF bindings subscribe here. Every notification in this class goes through this one
         /// event, whichever helper raises it.
         /// </summary>
