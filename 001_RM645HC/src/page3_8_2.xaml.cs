@@ -148,11 +148,6 @@ namespace RM645HC
         private void textBoxPrice_PreviewExecuted(object sender, ExecutedRoutedEventArgs e)
         {
         }
-        private static bool IsOctetText(string s)
-        {
-            byte b;
-            return byte.TryParse(s, out b);
-        }
         /// <summary>
         /// Space is stopped at key-down because the text-input filters do not see it in a TextBox.
         /// This is also the only filter on the APN boxes.
@@ -181,10 +176,10 @@ namespace RM645HC
 
             if (checkBox_APN1.IsChecked == true)
             {
-                if (!IsOctetText(textBox_Server1IP1.Text) ||
-                     !IsOctetText(textBox_Server1IP2.Text) ||
-                     !IsOctetText(textBox_Server1IP3.Text) ||
-                     !IsOctetText(textBox_Server1IP4.Text))
+                if (!byte.TryParse(textBox_Server1IP1.Text, out _) ||
+                     !byte.TryParse(textBox_Server1IP2.Text, out _) ||
+                     !byte.TryParse(textBox_Server1IP3.Text, out _) ||
+                     !byte.TryParse(textBox_Server1IP4.Text, out _))
                 {
                     BaseWindowNewSet.MessageBox_Show("ＩＰアドレス①を入力してください。", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
@@ -211,10 +206,10 @@ namespace RM645HC
 
             if (checkBox_APN2.IsChecked == true)
             {
-                if (!IsOctetText(textBox_Server2IP1.Text) ||
-                     !IsOctetText(textBox_Server2IP2.Text) ||
-                     !IsOctetText(textBox_Server2IP3.Text) ||
-                     !IsOctetText(textBox_Server2IP4.Text))
+                if (!byte.TryParse(textBox_Server2IP1.Text, out _) ||
+                     !byte.TryParse(textBox_Server2IP2.Text, out _) ||
+                     !byte.TryParse(textBox_Server2IP3.Text, out _) ||
+                     !byte.TryParse(textBox_Server2IP4.Text, out _))
                 {
                     BaseWindowNewSet.MessageBox_Show("ＩＰアドレス②を入力してください。", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;
