@@ -111,24 +111,24 @@ namespace RM645HC
                         else
                         {
                             // Backfills the num3 + 1 records before index i, one minute apart,
-                            // ending one minute before this record's time. For example, with num3
-                            // = 2 and this record at 10:05, j = 0 gives index i-1 the time 10:02,
-                            // j = 1 gives i-2 10:03, and j = 2 gives i-3 10:04. This assumes those
-                            // records sit right before i in the array and that i - num3 - 1 is not
-                            // negative.
+                            // oldest first, ending one minute before this record's time. For
+                            // example, with num3 = 2 and this record at 10:05, j = 0 gives index
+                            // i-3 the time 10:02, j = 1 gives i-2 10:03, and j = 2 gives i-1
+                            // 10:04. This assumes those records sit right before i in the array
+                            // and that i - num3 - 1 is not negative.
                             for (int j = 0; j < num3 + 1; j++)
                             {
                                 // Offset shrinks as j grows: 1 + num3 - j minutes, so the first
-                                // pass subtracts the most.
+                                // pass, on the oldest record, subtracts the most.
                                 TimeSpan timeSpan2 = new TimeSpan(0, 1 + num3 - j, 0);
                                 DateTime dateTime3 = dateTime - timeSpan2;
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Year = (byte)(dateTime3.Year - 2000);
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Month = (byte)dateTime3.Month;
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Day = (byte)dateTime3.Day;
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Hour = (byte)dateTime3.Hour;
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Minute = (byte)dateTime3.Minute;
-                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1].u8_Second = (byte)dateTime3.Second;
-                                SetMeasureData(st_ReadPacket_Measure.st_Packet_Measure_Log[i - j - 1]);
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Year = (byte)(dateTime3.Year - 2000);
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Month = (byte)dateTime3.Month;
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Day = (byte)dateTime3.Day;
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Hour = (byte)dateTime3.Hour;
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Minute = (byte)dateTime3.Minute;
+                                st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j].u8_Second = (byte)dateTime3.Second;
+                                SetMeasureData(st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + j]);
                             }
                             SetMeasureData(st_ReadPacket_Measure.st_Packet_Measure_Log[i]);
                             // Leaving placeholder mode here is what stops later 1-to-3-minute
@@ -165,13 +165,13 @@ namespace RM645HC
                         {
                             TimeSpan timeSpan4 = new TimeSpan(0, 1 + num3 - k, 0);
                             DateTime dateTime4 = dateTime - timeSpan4;
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Year = (byte)(dateTime4.Year - 2000);
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Month = (byte)dateTime4.Month;
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Day = (byte)dateTime4.Day;
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Hour = (byte)dateTime4.Hour;
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Minute = (byte)dateTime4.Minute;
-                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1].u8_Second = (byte)dateTime4.Second;
-                            SetMeasureData(st_ReadPacket_Measure.st_Packet_Measure_Log[i - k - 1]);
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Year = (byte)(dateTime4.Year - 2000);
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Month = (byte)dateTime4.Month;
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Day = (byte)dateTime4.Day;
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Hour = (byte)dateTime4.Hour;
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Minute = (byte)dateTime4.Minute;
+                            st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k].u8_Second = (byte)dateTime4.Second;
+                            SetMeasureData(st_ReadPacket_Measure.st_Packet_Measure_Log[i - num3 - 1 + k]);
                         }
                         st_ReadPacket_Measure.st_Packet_Measure_Log[i].u8_Year = (byte)(dateTime.Year - 2000);
                         st_ReadPacket_Measure.st_Packet_Measure_Log[i].u8_Month = (byte)dateTime.Month;
