@@ -471,14 +471,13 @@ namespace RM645HC
         //--------------------------------------------------------------------------------
         public void method_InitData()
         {
-            // Clearing local values returns the background and text colour to the TextBox defaults
-            // instead of any scheme.
-            textBox_Back.ClearValue(TextBox.BackgroundProperty);
-
             // Setting null raises the change handler, which paints the FALSE colours and text; the
             // following lines then blank the text and clear the colours.
             property_Data = null;
             blData = null;
+            // Clearing local values returns the background and text colour to the TextBox defaults
+            // instead of any scheme.
+            textBox_Back.ClearValue(TextBox.BackgroundProperty);
             textBox_Value.Text = "";
             textBox_Value.ClearValue(TextBox.ForegroundProperty);
         }

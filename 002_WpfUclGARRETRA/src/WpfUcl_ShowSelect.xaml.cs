@@ -539,13 +539,13 @@ namespace WpfUcl_GARRETRA
         }
         public void method_InitData()
         {
-            // ClearValue restores the template or style default instead of the scheme's FALSE
-            // colours.
-            textBox_Back.ClearValue(Control.BackgroundProperty);
             // Setting null fires the change callback, which paints FALSE colours; the ClearValue
             // calls below are what finally leave the control uncoloured.
             property_Data = null;//ステータス
             blData = null;
+            // ClearValue restores the template or style default instead of the scheme's FALSE
+            // colours.
+            textBox_Back.ClearValue(Control.BackgroundProperty);
 
             textBox_Value.Text = "";//表示
             textBox_Value.ClearValue(Control.ForegroundProperty);
