@@ -364,11 +364,12 @@ namespace RM645HC
                     buffStringBuilder.Append(DateTime.Now.ToString("yy/MM/dd_HH-mm-ss") + "\n");
                     //ファイルのデータ情報部書込み
                     char[] cBuff = new char[] { '\n' };   //分割用キャラクタ
-                    // Splitting on '\n' and re-appending it adds one extra newline at the end.
-                    // "a\nb" is written as "a\nb\n", and "a\n" becomes "a\n\n". A round trip
-                    // therefore gains a trailing line.
+                    // Each line is written with its own '\n'. The empty piece after a final '\n'
+                    // is not written, so "a\nb" and "a\nb\n" are both written as "a\nb\n", and
+                    // a loaded text saves back unchanged.
                     string[] str = strData.Split(cBuff);
-                    for (int i = 0; i < str.Length; i++)
+                    int iLineCount = (str[str.Length - 1] == "") ? str.Length - 1 : str.Length;
+                    for (int i = 0; i < iLineCount; i++)
                     {
                         buffStringBuilder.Append(str[i] + "\n");
                     }

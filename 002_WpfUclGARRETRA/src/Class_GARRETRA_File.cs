@@ -147,10 +147,11 @@ namespace WpfUcl_GARRETRA
                     strBTemp.Append(System.DateTime.Now.ToString("yy/MM/dd_HH-mm-ss") + "\n");
                     char chLibrary = '\n';
 
-                    // Splitting and rejoining adds a trailing "\n" after the last piece, so the
-                    // saved data always ends with a newline.
+                    // Each line is written with its own "\n". The empty piece after a final "\n"
+                    // is not written, so a loaded text saves back unchanged.
                     string[] strTemp = strData.Split(chLibrary);
-                    for (int i = 0; i < strTemp.Length; i++)
+                    int iLineCount = (strTemp[strTemp.Length - 1] == "") ? strTemp.Length - 1 : strTemp.Length;
+                    for (int i = 0; i < iLineCount; i++)
                     {
                         strBTemp.Append(strTemp[i] + "\n");
                     } 
